@@ -1,0 +1,93 @@
+namespace Baidu_MT
+{
+	[global::System.Diagnostics.DebuggerNonUserCode()]
+	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+	public class PluginResources
+	{
+		private static global::System.Resources.ResourceManager resourceMan;
+
+		/// <summary>
+		/// Null means lookups use the current UI culture, falling back to the neutral resources.
+		/// </summary>
+		private static global::System.Globalization.CultureInfo resourceCulture;
+
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		internal PluginResources()
+		{
+		}
+
+		public static string Plugin_Description
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				// GetString returns null when the key is absent for the culture and all its
+				// fallbacks.
+				return ResourceManager.GetString(StringDecoder.KX0HrYNeb(1962), resourceCulture);
+			}
+		}
+
+		public static string Plugin_Name
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				return ResourceManager.GetString(StringDecoder.KX0HrYNeb(2002), resourceCulture);
+			}
+		}
+
+		public static string Plugin_NiceName
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				return ResourceManager.GetString(StringDecoder.KX0HrYNeb(2028), resourceCulture);
+			}
+		}
+
+		public static string Plugin_Tooltip
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				return ResourceManager.GetString(StringDecoder.KX0HrYNeb(2062), resourceCulture);
+			}
+		}
+
+		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+		public static global::System.Resources.ResourceManager ResourceManager
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				// Lazy creation without a lock: two threads arriving first may each build a
+				// ResourceManager, and the last assignment wins; both read the same embedded
+				// resources, so either is usable.
+				if (object.ReferenceEquals(resourceMan, null))
+				{
+					// The base name must match the embedded .resources name, namespace plus class;
+					// a mismatch makes every GetString throw MissingManifestResourceException.
+					global::System.Resources.ResourceManager resourceManager2 = (resourceMan = new global::System.Resources.ResourceManager("Baidu_MT.PluginResources", typeof(PluginResources).Assembly));
+				}
+				return resourceMan;
+			}
+		}
+
+		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+		public static global::System.Globalization.CultureInfo Culture
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				// Setting Culture changes every text property below for all callers, since the
+				// field is static.
+				return resourceCulture;
+			}
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			set
+			{
+				resourceCulture = value;
+			}
+		}
+	}
+}
