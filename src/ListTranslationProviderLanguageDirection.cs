@@ -136,15 +136,15 @@ namespace Baidu_MT {
 						// Include-tag mode sends the tagged text so the tag placer can later map
 						// tags from the reply back onto the segment. Exclude-tag mode sends only
 						// the stripped text.
-						if (_options.Ignoretag == Baidu_MT.Resources.IncludeTag_Index) {
+						if (_options.Ignoretag == Properties.Resources.IncludeTag_Index) {
 							listTrans = bc.get_TUlist(_options.appID, _options.appSecret, transText, _options.Sourcelangcode, _options.Targetlangcode);
 						}
-						else if (_options.Ignoretag == Baidu_MT.Resources.ExcludeTag_Index) {
+						else if (_options.Ignoretag == Properties.Resources.ExcludeTag_Index) {
 							listTrans = bc.get_TUlist(_options.appID, _options.appSecret, result, _options.Sourcelangcode, _options.Targetlangcode);
 						}
 						// For this provider type each request is followed by a one-second pause,
 						// which spaces out consecutive calls. This adds one second per segment.
-						if (_options.Type == Baidu_MT.Resources.SecondMachine_Index) {
+						if (_options.Type == Properties.Resources.SecondMachine_Index) {
 							System.Threading.Thread.Sleep(1000);
 						}
 					}
@@ -215,7 +215,7 @@ namespace Baidu_MT {
 			TranslationUnit translationUnit = new TranslationUnit();
 			Segment sSegment =null;
 			Segment tSegment = null;
-			if (_options.Ignoretag == Baidu_MT.Resources.IncludeTag_Index) {
+			if (_options.Ignoretag == Properties.Resources.IncludeTag_Index) {
 				sSegment = searchSegment.Duplicate();
 				// Include-tag mode keeps the full source with tags. The tag placer rebuilds a
 				// tagged target only when CheckTarget accepts the reply. Otherwise the untagged
@@ -230,7 +230,7 @@ namespace Baidu_MT {
 					translationUnit.TargetSegment = targetSegment;
 				}
 			}
-			else if (_options.Ignoretag == Baidu_MT.Resources.ExcludeTag_Index) {
+			else if (_options.Ignoretag == Properties.Resources.ExcludeTag_Index) {
 				// Exclude-tag mode strips tags from both sides, so neither segment carries
 				// formatting.
 				sSegment = new Segment();

@@ -54,6 +54,60 @@ namespace Baidu_MT
 			}
 		}
 
+		public static string Plugin_appID
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				return ResourceManager.GetString("Plugin_appID", resourceCulture);
+			}
+		}
+
+		public static string Plugin_appSecret
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				return ResourceManager.GetString("Plugin_appSecret", resourceCulture);
+			}
+		}
+
+		public static string Plugin_Type
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				return ResourceManager.GetString("Plugin_Type", resourceCulture);
+			}
+		}
+
+		public static string Plugin_Ignoretag
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				return ResourceManager.GetString("Plugin_Ignoretag", resourceCulture);
+			}
+		}
+
+		public static string Plugin_Sourcelangcode
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				return ResourceManager.GetString("Plugin_Sourcelangcode", resourceCulture);
+			}
+		}
+
+		public static string Plugin_Targetlangcode
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				return ResourceManager.GetString("Plugin_Targetlangcode", resourceCulture);
+			}
+		}
+
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		public static global::System.Resources.ResourceManager ResourceManager
 		{

@@ -41,5 +41,32 @@ namespace Baidu_MT.Properties
 				resourceCulture = value;
 			}
 		}
+
+		internal static string IncludeTag_Index
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				return ResourceManager.GetString("IncludeTag_Index", resourceCulture);
+			}
+		}
+
+		internal static string ExcludeTag_Index
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				return ResourceManager.GetString("ExcludeTag_Index", resourceCulture);
+			}
+		}
+
+		internal static string SecondMachine_Index
+		{
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				return ResourceManager.GetString("SecondMachine_Index", resourceCulture);
+			}
+		}
 	}
 }
