@@ -26,7 +26,7 @@ namespace Baidu_MT
 				// This setting is process-wide, so it affects every later request in the host
 				// process.
 				ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-				string url = "https://api.fanyi.baidu.com/api/trans/vip/translate";
+				string url = Environment.GetEnvironmentVariable("BAIDU_MT_URL") ?? "https://api.fanyi.baidu.com/api/trans/vip/translate";
 				Random rd = new Random();
 				// The salt lies in 0–99999. The sign is computed over the raw source text, while
 				// the query carries the URL-encoded form.
