@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Windows.Forms;
 using Sdl.LanguagePlatform.Core;
 using Sdl.LanguagePlatform.TranslationMemory;
 
@@ -76,5 +77,61 @@ namespace Sdl.LanguagePlatform.TranslationMemoryApi
         ImportResult[] UpdateTranslationUnits(TranslationUnit[] translationUnits);
         ImportResult[] AddOrUpdateTranslationUnits(TranslationUnit[] translationUnits, int[] previousTranslationHashes, ImportSettings settings);
         ImportResult[] AddOrUpdateTranslationUnitsMasked(TranslationUnit[] translationUnits, int[] previousTranslationHashes, ImportSettings settings, bool[] mask);
+    }
+
+    public interface ITranslationProviderCredentialStore
+    {
+    }
+
+    public class TranslationProviderInfo
+    {
+        public string Name { get; set; }
+        public TranslationMethod TranslationMethod { get; set; }
+    }
+
+    public interface ITranslationProviderFactory
+    {
+        bool SupportsTranslationProviderUri(Uri translationProviderUri);
+        ITranslationProvider CreateTranslationProvider(Uri translationProviderUri, string translationProviderState, ITranslationProviderCredentialStore credentialStore);
+        TranslationProviderInfo GetTranslationProviderInfo(Uri translationProviderUri, string translationProviderState);
+    }
+
+    /// <summary>
+    /// Marks the class that the host creates to open and reopen providers.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public class TranslationProviderFactoryAttribute : Attribute
+    {
+        public string Id { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+    }
+
+    public class TranslationProviderDisplayInfo
+    {
+        public string Name { get; set; }
+        public string TooltipText { get; set; }
+    }
+
+    public interface ITranslationProviderWinFormsUI
+    {
+        ITranslationProvider[] Browse(IWin32Window owner, LanguagePair[] languagePairs, ITranslationProviderCredentialStore credentialStore);
+        bool Edit(IWin32Window owner, ITranslationProvider translationProvider, LanguagePair[] languagePairs, ITranslationProviderCredentialStore credentialStore);
+        bool SupportsEditing { get; }
+        TranslationProviderDisplayInfo GetDisplayInfo(Uri translationProviderUri, string translationProviderState);
+        bool SupportsTranslationProviderUri(Uri translationProviderUri);
+        string TypeName { get; }
+        string TypeDescription { get; }
+    }
+
+    /// <summary>
+    /// Marks the class that the host creates for the provider's settings dialog.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public class TranslationProviderWinFormsUiAttribute : Attribute
+    {
+        public string Id { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
     }
 }
