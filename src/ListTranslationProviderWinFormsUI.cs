@@ -19,10 +19,8 @@ namespace Baidu_MT
         public ITranslationProvider[] Browse(IWin32Window owner, LanguagePair[] languagePairs, ITranslationProviderCredentialStore credentialStore)
         {
             ListTranslationOptions options = new ListTranslationOptions();
-            ListProviderConfDialog dialog = new ListProviderConfDialog(options);
-            if (dialog.ShowDialog(owner) == DialogResult.OK)
+            if (ShowDialog(owner, options, languagePairs))
             {
-                SetLanguageCodes(options, languagePairs);
                 return new ITranslationProvider[] { new ListTranslationProvider(options) };
             }
             return null;
@@ -30,27 +28,27 @@ namespace Baidu_MT
 
         public bool Edit(IWin32Window owner, ITranslationProvider translationProvider, LanguagePair[] languagePairs, ITranslationProviderCredentialStore credentialStore)
         {
-            ListTranslationOptions options = ((ListTranslationProvider)translationProvider).Options;
-            ListProviderConfDialog dialog = new ListProviderConfDialog(options);
-            if (dialog.ShowDialog(owner) == DialogResult.OK)
-            {
-                SetLanguageCodes(options, languagePairs);
-                return true;
-            }
-            return false;
+            return ShowDialog(owner, ((ListTranslationProvider)translationProvider).Options, languagePairs);
         }
 
         /// <summary>
-        /// Stores the Baidu codes of the first language pair, when the supported-language list has both.
+        /// Opens the dialog on the options. On OK stores the Baidu codes of the first language pair,
+        /// when the supported-language list has both, and gives true.
         /// </summary>
-        private void SetLanguageCodes(ListTranslationOptions options, LanguagePair[] languagePairs)
+        private bool ShowDialog(IWin32Window owner, ListTranslationOptions options, LanguagePair[] languagePairs)
         {
+            ListProviderConfDialog dialog = new ListProviderConfDialog(options);
+            if (dialog.ShowDialog(owner) != DialogResult.OK)
+            {
+                return false;
+            }
             List<string> codes = Common.getBaiduMTLanguageCode(ListTranslationProvider.SupportedLanguageList(), languagePairs[0].SourceCulture.Name, languagePairs[0].TargetCulture.Name);
             if (codes.Count == 2)
             {
                 options.Sourcelangcode = codes[0];
                 options.Targetlangcode = codes[1];
             }
+            return true;
         }
 
         public bool SupportsEditing
