@@ -92,7 +92,7 @@ namespace Baidu_MT {
 		/// <returns></returns>
 		private string PatchNonBreaking(string textLine) {
 			string POSText = textLine;
-			new Regex("[\u2000-\u200DA0]+").Replace(textLine, "");
+			POSText = new Regex("[\u2000-\u200D\u00A0]+").Replace(textLine, "");
 			return POSText;
 		}
 
@@ -129,6 +129,7 @@ namespace Baidu_MT {
 				if (result != "") {
 					// This writes into the caller's settings object, not a copy.
 					settings.MaxResults = 3;
+					listTrans = null;
 
 					// The app ID, the secret and the tag mode must all be set. Otherwise no
 					// request is sent.
@@ -289,20 +290,20 @@ namespace Baidu_MT {
 		/// <param name="mask">An array of booleans that indicates whether or not to process the segment in the corresponding position in the <code>segments</code> array.</param>
 		/// <returns>An array of SearchResults object containing the results of each search operation.</returns>
 		public SearchResults[] SearchSegmentsMasked(SearchSettings settings, Segment[] segments, Boolean[] mask) {
-			// Unlike SearchTranslationUnitsMasked, this method requires a mask. It must not be
-			// null and must have one entry per segment.
+			// As in SearchTranslationUnitsMasked, a null mask means every segment is processed.
+			// A mask that is set must have one entry per segment.
 			if (segments == null) {
 				throw new ArgumentNullException("segments can not be null");
 			}
 
-			if (mask == null || mask.Length != segments.Length) {
-				throw new ArgumentException("mask can not be null, and its length must match length of segments array");
+			if (mask != null && mask.Length != segments.Length) {
+				throw new ArgumentException("mask length must match length of segments array");
 			}
 
 			SearchResults[] results = new SearchResults[segments.Length];
 
 			for (int i = 0; i < segments.Length; i++) {
-				if (mask[i]) {
+				if (mask == null || mask[i]) {
 					results[i] = SearchSegment(settings, segments[i]);
 				}
 				else {

@@ -67,6 +67,7 @@ namespace Baidu_MT.Tests
 
             Assert.Equal("HELLO <tag id=\"1\">WORLD</tag id=\"1\">", target.ToString());
             Assert.Equal(2, target.Elements.OfType<Tag>().Count());
+            Assert.Equal("A0B", Target(Direction(Options("0")).SearchSegment(Normal, Tagged(new Text("A0\u00A0b")))));
         }
 
         [Fact]
@@ -90,6 +91,7 @@ namespace Baidu_MT.Tests
             SearchResults[] masked = direction.SearchSegmentsMasked(Normal, segments, new[] { false, true });
             Assert.Null(masked[0]);
             Assert.Equal("AGAIN", Target(masked[1]));
+            Assert.Equal(new[] { "HELLO WORLD", "AGAIN" }, direction.SearchSegmentsMasked(Normal, segments, null).Select(Target));
             Assert.Equal("AGAIN", Target(direction.SearchTranslationUnit(Normal, units[1])));
             Assert.Equal(new[] { "HELLO WORLD", "AGAIN" }, direction.SearchTranslationUnits(Normal, units).Select(Target));
             SearchResults[] maskedUnits = direction.SearchTranslationUnitsMasked(Normal, units, new[] { true, false });
@@ -170,7 +172,6 @@ namespace Baidu_MT.Tests
             ITranslationProviderLanguageDirection direction = Direction(Options("0"));
             Segment[] segments = { HelloWorld(), HelloWorld() };
 
-            Assert.Throws<ArgumentException>(() => direction.SearchSegmentsMasked(Normal, segments, null));
             Assert.Throws<ArgumentException>(() => direction.SearchSegmentsMasked(Normal, segments, new[] { true }));
         }
     }
