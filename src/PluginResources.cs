@@ -23,7 +23,7 @@ namespace Baidu_MT
 			{
 				// GetString returns null when the key is absent for the culture and all its
 				// fallbacks.
-				return ResourceManager.GetString(StringDecoder.KX0HrYNeb(1962), resourceCulture);
+				return ResourceManager.GetString(StringDecoder.Decode(1962), resourceCulture);
 			}
 		}
 
@@ -32,7 +32,7 @@ namespace Baidu_MT
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return ResourceManager.GetString(StringDecoder.KX0HrYNeb(2002), resourceCulture);
+				return ResourceManager.GetString(StringDecoder.Decode(2002), resourceCulture);
 			}
 		}
 
@@ -41,7 +41,7 @@ namespace Baidu_MT
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return ResourceManager.GetString(StringDecoder.KX0HrYNeb(2028), resourceCulture);
+				return ResourceManager.GetString(StringDecoder.Decode(2028), resourceCulture);
 			}
 		}
 
@@ -50,7 +50,7 @@ namespace Baidu_MT
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				return ResourceManager.GetString(StringDecoder.KX0HrYNeb(2062), resourceCulture);
+				return ResourceManager.GetString(StringDecoder.Decode(2062), resourceCulture);
 			}
 		}
 

@@ -6,7 +6,7 @@ namespace Baidu_MT
     /// </summary>
     internal static class StringDecoder
     {
-        public static string KX0HrYNeb(int id)
+        public static string Decode(int id)
         {
             return id.ToString();
         }
