@@ -11,14 +11,12 @@ namespace Baidu_MT
 		/// </summary>
 		private static global::System.Globalization.CultureInfo resourceCulture;
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal PluginResources()
 		{
 		}
 
 		public static string Plugin_Description
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				// GetString returns null when the key is absent for the culture and all its
@@ -29,7 +27,6 @@ namespace Baidu_MT
 
 		public static string Plugin_Name
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return ResourceManager.GetString(StringDecoder.Decode(2002), resourceCulture);
@@ -38,7 +35,6 @@ namespace Baidu_MT
 
 		public static string Plugin_NiceName
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return ResourceManager.GetString(StringDecoder.Decode(2028), resourceCulture);
@@ -47,7 +43,6 @@ namespace Baidu_MT
 
 		public static string Plugin_Tooltip
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return ResourceManager.GetString(StringDecoder.Decode(2062), resourceCulture);
@@ -56,7 +51,6 @@ namespace Baidu_MT
 
 		public static string Plugin_appID
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return ResourceManager.GetString("Plugin_appID", resourceCulture);
@@ -65,7 +59,6 @@ namespace Baidu_MT
 
 		public static string Plugin_appSecret
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return ResourceManager.GetString("Plugin_appSecret", resourceCulture);
@@ -74,7 +67,6 @@ namespace Baidu_MT
 
 		public static string Plugin_Type
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return ResourceManager.GetString("Plugin_Type", resourceCulture);
@@ -83,7 +75,6 @@ namespace Baidu_MT
 
 		public static string Plugin_Ignoretag
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return ResourceManager.GetString("Plugin_Ignoretag", resourceCulture);
@@ -92,7 +83,6 @@ namespace Baidu_MT
 
 		public static string Plugin_Sourcelangcode
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return ResourceManager.GetString("Plugin_Sourcelangcode", resourceCulture);
@@ -101,7 +91,6 @@ namespace Baidu_MT
 
 		public static string Plugin_Targetlangcode
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return ResourceManager.GetString("Plugin_Targetlangcode", resourceCulture);
@@ -111,7 +100,6 @@ namespace Baidu_MT
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		public static global::System.Resources.ResourceManager ResourceManager
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				// Lazy creation without a lock: two threads arriving first may each build a
@@ -121,7 +109,7 @@ namespace Baidu_MT
 				{
 					// The base name must match the embedded .resources name, namespace plus class;
 					// a mismatch makes every GetString throw MissingManifestResourceException.
-					global::System.Resources.ResourceManager resourceManager2 = (resourceMan = new global::System.Resources.ResourceManager("Baidu_MT.PluginResources", typeof(PluginResources).Assembly));
+					resourceMan = new global::System.Resources.ResourceManager("Baidu_MT.PluginResources", typeof(PluginResources).Assembly);
 				}
 				return resourceMan;
 			}
@@ -130,14 +118,12 @@ namespace Baidu_MT
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		public static global::System.Globalization.CultureInfo Culture
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				// Setting Culture changes every text property below for all callers, since the
 				// field is static.
 				return resourceCulture;
 			}
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				resourceCulture = value;

@@ -8,7 +8,6 @@ namespace Baidu_MT.Properties
 
 		private static global::System.Globalization.CultureInfo resourceCulture;
 
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal Resources()
 		{
 		}
@@ -16,12 +15,11 @@ namespace Baidu_MT.Properties
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Resources.ResourceManager ResourceManager
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				if (object.ReferenceEquals(resourceMan, null))
 				{
-					global::System.Resources.ResourceManager resourceManager2 = (resourceMan = new global::System.Resources.ResourceManager("Baidu_MT.Properties.Resources", typeof(Resources).Assembly));
+					resourceMan = new global::System.Resources.ResourceManager("Baidu_MT.Properties.Resources", typeof(Resources).Assembly);
 				}
 				return resourceMan;
 			}
@@ -30,12 +28,10 @@ namespace Baidu_MT.Properties
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Globalization.CultureInfo Culture
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return resourceCulture;
 			}
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				resourceCulture = value;
@@ -44,7 +40,6 @@ namespace Baidu_MT.Properties
 
 		internal static string IncludeTag_Index
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return ResourceManager.GetString("IncludeTag_Index", resourceCulture);
@@ -53,7 +48,6 @@ namespace Baidu_MT.Properties
 
 		internal static string ExcludeTag_Index
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return ResourceManager.GetString("ExcludeTag_Index", resourceCulture);
@@ -62,7 +56,6 @@ namespace Baidu_MT.Properties
 
 		internal static string SecondMachine_Index
 		{
-			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return ResourceManager.GetString("SecondMachine_Index", resourceCulture);
