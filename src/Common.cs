@@ -190,10 +190,9 @@ namespace Baidu_MT
 
         private static string normalizeReplaceText(Match m)
         {
-            string oldValue = m.Value.ToString();
-            string newValue = oldValue;
+            string oldValue = m.Value;
             // These patterns define only groups 1 to 3, so groups 4 and 5 yield empty strings.
-            newValue = m.Groups[1].Value.ToString() + m.Groups[2].Value.ToString() + m.Groups[3].Value.ToString() + m.Groups[4].Value.ToString() + m.Groups[5].Value.ToString();
+            string newValue = m.Groups[1].Value + m.Groups[2].Value + m.Groups[3].Value + m.Groups[4].Value + m.Groups[5].Value;
             if (oldValue != newValue)
             {
                 return newValue;

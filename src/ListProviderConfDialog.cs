@@ -12,7 +12,6 @@ namespace Baidu_MT
     /// </summary>
     public class ListProviderConfDialog : Form
     {
-        [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private ListTranslationOptions _options;
 
         /// <summary>
@@ -30,7 +29,6 @@ namespace Baidu_MT
 
         public ListProviderConfDialog(ListTranslationOptions options)
         {
-            components = null;
             this.Options = options;
 
             InitializeComponent();
@@ -102,14 +100,11 @@ namespace Baidu_MT
             this.Options.appSecret = this.textBox2.Text.Trim();
 
 
-            string selectedtype = "generic";
-
             this.Options.Type = "generic";
             // With no selection, Type keeps the "generic" fallback.
             if (this.comboBox1.SelectedIndex > -1)
             {
-                selectedtype = ((string)this.comboBox1.SelectedItem).ToString();
-                this.Options.Type = ((string)this.comboBox1.SelectedItem).ToString();
+                this.Options.Type = (string)this.comboBox1.SelectedItem;
             }
 
 
@@ -121,7 +116,6 @@ namespace Baidu_MT
                 ignoretag = "1";
             }
             this.Options.Ignoretag = ignoretag;
-            return;
         }
 
         private void btn_Cancel_Click(object sender, EventArgs e)

@@ -73,8 +73,7 @@ namespace Baidu_MT
         }
         private string GetStringParameter(string p)
         {
-            string obj2 = this._uriBuilder[p];
-            return obj2;
+            return this._uriBuilder[p];
         }
         /// <summary>
         /// Reflects every value set so far. Read it after the last setter call.

@@ -77,10 +77,8 @@ namespace Baidu_MT {
 		/// now" becomes "Press &lt;div no-t=\"\"&gt;%s&lt;/div&gt; now".
 		/// </summary>
 		private string NonTranslationHaldler(string textLine) {
-			string POSText = textLine;
 			// %C连接符问题修复
-			POSText = new Regex("%\\S+").Replace(textLine, new MatchEvaluator(AddNonTranslationTag));
-			return POSText;
+			return new Regex("%\\S+").Replace(textLine, new MatchEvaluator(AddNonTranslationTag));
 		}
 		private static string AddNonTranslationTag(Match match) {
 			return "<div no-t=\"\">" + HttpUtility.HtmlEncode(match.Value) + "</div>";
@@ -91,9 +89,7 @@ namespace Baidu_MT {
 		/// <param name="textLine"></param>
 		/// <returns></returns>
 		private string PatchNonBreaking(string textLine) {
-			string POSText = textLine;
-			POSText = new Regex("[\u2000-\u200D\u00A0]+").Replace(textLine, "");
-			return POSText;
+			return new Regex("[\u2000-\u200D\u00A0]+").Replace(textLine, "");
 		}
 
 		/// <summary>
