@@ -32,7 +32,7 @@ namespace Baidu_MT
 				// the query carries the URL-encoded form.
 				string salt = rd.Next(100000).ToString();
 
-				string sign = EncryptString(appid + source + salt + appkey);
+				string sign = GetMd5Hash(appid + source + salt + appkey);
 
 				url += "?q=" + HttpUtility.UrlEncode(source);
 				url += "&from=" + sourcelang;

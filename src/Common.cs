@@ -201,10 +201,10 @@ namespace Baidu_MT
         }
 
         /// <summary>
-        /// Computes a one-way MD5 hash of the UTF-8 bytes, not reversible encryption. The 16 hash
-        /// bytes become 32 uppercase hex characters.
+        /// Computes the MD5 hash of the UTF-8 bytes. The 16 hash bytes become 32 uppercase hex
+        /// characters.
         /// </summary>
-        public static string EncryptString(string str)
+        public static string GetMd5Hash(string str)
         {
             System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create();
             byte[] inputBytes = System.Text.Encoding.UTF8.GetBytes(str);
